@@ -15,7 +15,7 @@ public static class Host
         SceneManager.Register("Start", Scenes.Start);
         SceneManager.Register("mad1", Scenes.Mad1);
         SceneManager.LoadScene("Start");
-        for (int i = 0; i < 3; i++) Engine.Frame();
+        Command("wait 3");
     }
 
     /// NAME [FRAMES] holds the key or button NAME for FRAMES frames, down on the first of them;

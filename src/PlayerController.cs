@@ -45,6 +45,8 @@ public class PlayerController : MonoBehaviour
 
     void Update()
     {
+        move = transform.position; //keep moves made by others, such as the stairs
+
         //Only let player move if the game is not paused.
         if (UIManager.paused == false && DoDeathAni.gameOver == false)
         {
