@@ -42,13 +42,11 @@ static class Play
         Do("wait 1");
     }
 
+    /// One of EnemyManager's enemy prefabs.
+    public static Transform Prefab(string name) => (Transform)typeof(EnemyManager).GetField(name).GetValue(GameObject.Find("Managers").GetComponent<EnemyManager>());
+
     /// Spawns an enemy from the manager's prefab, as EnemyManager does.
-    public static GameObject Spawn(string prefab, float x, float y)
-    {
-        var spawner = GameObject.Find("Managers").GetComponent<EnemyManager>();
-        var original = (Transform)typeof(EnemyManager).GetField(prefab).GetValue(spawner);
-        return Object.Instantiate(original, new Vector2(x, y), Quaternion.identity).gameObject;
-    }
+    public static GameObject Spawn(string prefab, float x, float y) => Object.Instantiate(Prefab(prefab), new Vector2(x, y), Quaternion.identity).gameObject;
 
     public static bool Shows(string name) => GameObject.Find(name) != null;
 
