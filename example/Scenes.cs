@@ -51,8 +51,8 @@ public static class Scenes
         dropper.deathClip = Sound("Enemy3 Death");
         dropper.Toxin = toxin;
 
-        var firePit = Prefab("Fire Pit", 0.25f);
-        Box(firePit, 0.25f, false);
+        var firePit = Prefab("Fire Pit", 0.1f);
+        Box(firePit, 0.1f, false);
         firePit.AddComponent<Animator>();
         firePit.AddComponent<FirePitController>();
         var flame = Make("Flame", "Untagged", 0, 0, firePit.transform, 1);
@@ -64,7 +64,7 @@ public static class Scenes
 
         // the player, with the death animation's states, and its shield
         var player = Make("Player", "Player", -1, 1, null, 0.8f);
-        Circle(player, 0.4f, true);
+        Circle(player, 0.25f, true);
         var animator = player.AddComponent<Animator>();
         animator.states.Add(new AnimatorState { parameter = "playerAniState", value = 99, behaviours = new[] { new DoDeathAni() } });
         animator.states.Add(new AnimatorState { parameter = "playerAniState", value = 100, length = 0.4f, behaviours = new[] { new GameOver() } });
