@@ -201,7 +201,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Score_BanksTheMultiKillTimesMultiplierPlusLevelBonus()
+    public void Score_BanksTheMultiKillTimesMultiplierPlusLevelBonus_KeepsTheLargest()
     {
         Play.Start();
         Play.Level(5000);
@@ -212,8 +212,11 @@ public class JobTests
         Assert.Equal("x2+3", Play.Label(105));
         Play.Do("wait 30");
         Assert.Equal(6000, ScoreManager.score);
-        Assert.Equal("1000", Play.Label(210));
         Assert.Equal("Level: 4", Play.Label(255));
+        Play.Spawn("Enemy1", -1, 5);
+        Play.Do("wait 35");
+        Assert.Equal(6400, ScoreManager.score);
+        Assert.Equal("1000", Play.Label(210));
     }
 
     [Fact]

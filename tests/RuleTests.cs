@@ -5,21 +5,6 @@ using Xunit;
 public class RuleTests
 {
     [Fact]
-    public void Bank_KeepsTheLargestMultiKillWhenASmallerOneFollows()
-    {
-        Play.Start();
-        Play.Level(5000);
-        Play.Spawn("Enemy1", -5, 5);
-        Play.Spawn("Enemy1", 3, 5);
-        Play.Do("wait 1", "Storm", "wait 35");
-        Assert.Equal(6000, ScoreManager.score);
-        Play.Spawn("Enemy1", -1, 5);
-        Play.Do("wait 35");
-        Assert.Equal(6400, ScoreManager.score);
-        Assert.Equal("1000", Play.Label(210));
-    }
-
-    [Fact]
     public void Levels_FollowTheScoreBands_EachUnlockHappensOnce()
     {
         Play.Start();
