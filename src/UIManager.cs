@@ -90,9 +90,8 @@ public class UIManager : MonoBehaviour {
 			if (checkScore) {
 				ValidateScore ();
 			}
-			// Exact float compares work here because timeScale is only ever set to 0 or
-			// universalTime.
-			if (Time.timeScale == universalTime) {
+			// Running is 1 or, from level 7, the faster universalTime; 0 is paused.
+			if (Time.timeScale >= 1) {
 				Time.timeScale = 0;
 				if(AnnouncementManager.powerAnnouncement != 0)
 					AnnouncementManager.powerAnnouncement = 2;

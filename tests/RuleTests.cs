@@ -5,7 +5,7 @@ using Xunit;
 public class RuleTests
 {
     [Fact]
-    public void Levels_FollowTheScoreBands_EachUnlockHappensOnce()
+    public void Levels_FollowTheScoreBands_EachUnlockHappensOnce_Level7OnRunsFaster()
     {
         Play.Start();
         Play.Level(799);
@@ -22,7 +22,10 @@ public class RuleTests
         Play.Level(480000);
         Assert.Equal("Level: 10", Play.Label(255));
         Assert.Equal("x0+7", Play.Label(105));
-        Assert.Equal(1.6f, UIManager.universalTime);
+        Play.Do("Pause");
+        Assert.Equal(0, Time.timeScale);
+        Play.Do("Pause");
+        Assert.Equal(1.6f, Time.timeScale);
     }
 
     [Fact]
