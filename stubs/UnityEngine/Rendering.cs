@@ -108,8 +108,6 @@ namespace UnityEngine
 
         public void SetBool(string name, bool value) => bools[name] = value;
 
-        public bool GetBool(string name) => bools.TryGetValue(name, out var v) && v;
-
         /// Run by the engine after Update.
         internal void Step()
         {
