@@ -19,12 +19,13 @@ public static class Host
     }
 
     /// NAME [FRAMES] holds the key or button NAME for FRAMES frames, down on the first of them;
-    /// wait FRAMES holds nothing.
+    /// wait FRAMES holds nothing. A scene loaded by the last frame gets its first frame run.
     public static void Command(string line)
     {
         var words = line.Split(' ', System.StringSplitOptions.RemoveEmptyEntries);
         if (words.Length == 0) return;
         int frames = words.Length > 1 && int.TryParse(words[1], out var n) ? n : 1;
+        bool loaded = false;
         for (int i = 0; i < frames && !Application.quitting; i++)
         {
             Input.held.Clear();
@@ -34,8 +35,9 @@ public static class Host
                 Input.held.Add(words[0]);
                 if (i == 0) Input.down.Add(words[0]);
             }
-            Engine.Frame();
+            loaded = Engine.Frame();
         }
+        if (loaded) Command("wait 1");
     }
 
     /// The last frame: GUI labels and buttons, the objects whose sprite shows with their animator's

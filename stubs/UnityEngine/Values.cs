@@ -30,7 +30,7 @@ namespace UnityEngine
             return length <= maxDistanceDelta || length == 0 ? target : current + d / length * maxDistanceDelta;
         }
 
-        public override string ToString() => string.Format(System.Globalization.CultureInfo.InvariantCulture, "({0:0.00}, {1:0.00})", x, y);
+        public override string ToString() => string.Format(System.Globalization.CultureInfo.InvariantCulture, "({0:0.00}, {1:0.00}, {2:0.00})", x, y, z);
     }
 
     /// Only the identity rotation is used.
