@@ -8,14 +8,14 @@ using UnityEngine.SceneManagement;
 
 public static class Host
 {
-    /// Registers the scenes and loads the first, which loads mad1.
+    /// Registers the scenes and loads the first, which loads mad1; each load runs its first frame.
     public static void Boot()
     {
         Random.InitState(1);
         SceneManager.Register("Start", Scenes.Start);
         SceneManager.Register("mad1", Scenes.Mad1);
         SceneManager.LoadScene("Start");
-        Command("wait 3");
+        Command("wait 1");
     }
 
     /// NAME [FRAMES] holds the key or button NAME for FRAMES frames, down on the first of them;

@@ -230,7 +230,7 @@ public class JobTests
         Play.Do("wait 125");
         Assert.True(Play.Shows("Game Over"));
         Assert.Equal(0, Time.timeScale);
-        Play.Do("Restart", "wait 2");
+        Play.Do("Restart");
         Assert.Equal(0, ScoreManager.score);
         Assert.False(Play.Shows("Game Over") || DoDeathAni.gameOver);
         Assert.True(Play.Shows("Help Intro"));
