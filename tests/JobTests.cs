@@ -1,4 +1,4 @@
-// One test for each job in shared/DESIGN.md, played through the real mad1 scene.
+// One test for each job of the game, played through the real mad1 scene.
 using System.Linq;
 using UnityEngine;
 using Xunit;
