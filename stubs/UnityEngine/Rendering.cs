@@ -91,7 +91,6 @@ namespace UnityEngine
     {
         public List<AnimatorState> states = new List<AnimatorState>();
         readonly Dictionary<string, int> integers = new Dictionary<string, int>();
-        readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
         readonly HashSet<string> changed = new HashSet<string>();
         AnimatorState current;
         float stateTime;
@@ -106,7 +105,8 @@ namespace UnityEngine
 
         public int GetInteger(string name) => integers.TryGetValue(name, out var v) ? v : 0;
 
-        public void SetBool(string name, bool value) => bools[name] = value;
+        /// No state here is matched by a bool, so nothing keeps it.
+        public void SetBool(string name, bool value) { }
 
         /// Run by the engine after Update.
         internal void Step()
