@@ -167,8 +167,7 @@ public class JobTests
     {
         Play.Start();
         var enemy = Play.Spawn("Enemy1", 5, 1);
-        Play.Do("wait 1");
-        Play.Do("wait 10");
+        Play.Do("wait 11");
         Assert.Equal(5 - 0.66f, enemy.transform.position.x, 3);
         Assert.Equal(41, enemy.transform.GetComponentInChildren<Animator>().GetInteger("enemy1AniState"));
     }
