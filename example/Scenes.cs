@@ -51,8 +51,8 @@ public static class Scenes
         dropper.deathClip = Sound("Enemy3 Death");
         dropper.Toxin = toxin;
 
-        var firePit = Prefab("Fire Pit", 0.1f);
-        Box(firePit, 0.1f, false);
+        var firePit = Prefab("Fire Pit", 0.5f);
+        Box(firePit, 0.5f, false);
         firePit.AddComponent<Animator>();
         firePit.AddComponent<FirePitController>();
         var flame = Make("Flame", "Untagged", 0, 0, firePit.transform, 1);

@@ -1,7 +1,7 @@
 /*
- * Runs a red pit for three seconds: it grows for the first 1.5 seconds, then shrinks until the
- * timer ends and destroys itself. Growth and shrinking are applied per frame rather than per
- * second, so the frame rate sets the size reached.
+ * Runs a red pit for three seconds: it grows for the first 1.5 seconds, up to an x scale of 2,
+ * then shrinks until the timer ends and destroys itself. Growth and shrinking are applied per
+ * frame rather than per second, so the frame rate sets the size reached.
  */
 using UnityEngine;
 
@@ -47,14 +47,15 @@ public class FirePitController : MonoBehaviour
     {
          if(pitTimer >= 1.5)
         {
-            // At 60 frames per second, 90 frames of growth add 9 to each axis, while 90 frames of
-            // shrinking remove only 0.9.
+            // Growth stops at an x scale of 2; at 60 frames per second, 90 frames of shrinking
+            // then remove 0.9.
             transform.localScale += new Vector3(0.1f, 0.1f, 0); //so the size of the pit goes up
             pitXScale = transform.localScale.x;
 
 
             if (pitXScale > 2)
             {
+                transform.localScale -= new Vector3(pitXScale - 2, pitXScale - 2, 0); // take back the growth past 2
                 pitXScale = 2;
             }
         }

@@ -99,7 +99,7 @@ public class JobTests
         Play.Do("wait 5");
         Assert.Equal(99, enemy.transform.GetComponentInChildren<Animator>().GetInteger("enemy1AniState"));
         Play.Do("wait 55");
-        Assert.True(pit.transform.localScale.x > 5);
+        Assert.Equal(2, pit.transform.localScale.x, 3);
         Play.Do("wait 130");
         Assert.False(Play.Alive(pit));
     }
