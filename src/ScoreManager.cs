@@ -45,7 +45,7 @@ public class ScoreManager : MonoBehaviour {
     public static int currentLevel;
     /// <summary>
     /// One flag per level, so that level's unlock and wave change happen only on the first frame
-    /// the score enters its band.
+    /// the score reaches it.
     /// </summary>
     bool lvl2TimerReset;
     bool lvl3TimerReset;
@@ -152,10 +152,11 @@ public class ScoreManager : MonoBehaviour {
 	}
 
     public void Leveling() {
-        // Every frame the current score is checked against these bands, and below 800 nothing is
-        // set, so the level stays 1. Example: score 6000 falls in 5000 to 9999, giving level 4
-        // with lvlBonus 3, and the storm unlocks once.
-        if (score >= 800 && score < 2500) {
+        // Every frame the current score is checked against each level's lower edge in turn, so the
+        // highest level reached wins, and a bank that jumps past a level still runs its unlock
+        // once. Below 800 nothing is set, so the level stays 1. Example: score 6000 gives level 4
+        // with lvlBonus 3, and teleport, fire pit and storm unlock once each.
+        if (score >= 800) {
             currentLevel = 2;
             if (lvl2TimerReset) {
                 //teleport gets available
@@ -164,7 +165,8 @@ public class ScoreManager : MonoBehaviour {
                 EnemyManager.enemy1Wave = 10F;
                 lvl2TimerReset = false;
             }
-        } else if (score >= 2500 && score < 5000) {
+        }
+        if (score >= 2500) {
             currentLevel = 3;
             lvlBonus = 2;
             if (lvl3TimerReset) {
@@ -175,7 +177,8 @@ public class ScoreManager : MonoBehaviour {
                 EnemyManager.enemy3Wave = 12F;
                 lvl3TimerReset = false;
             }
-        } else if (score >= 5000 && score < 10000) {
+        }
+        if (score >= 5000) {
             currentLevel = 4;
             lvlBonus = 3;
             if (lvl4TimerReset) {
@@ -187,7 +190,8 @@ public class ScoreManager : MonoBehaviour {
                 EnemyManager.enemy2Wave = 25F;
                 lvl4TimerReset = false;
             }
-        } else if (score >= 10000 && score < 30000) {
+        }
+        if (score >= 10000) {
             currentLevel = 5;
             lvlBonus = 3;
             if (lvl5TimerReset) {
@@ -199,7 +203,8 @@ public class ScoreManager : MonoBehaviour {
                 EnemyManager.enemy2Wave = 20F;
                 lvl5TimerReset = false; 
             }
-        } else if (score >= 30000 && score < 60000) {
+        }
+        if (score >= 30000) {
             currentLevel = 6;
             lvlBonus = 4;
             if (lvl6TimerReset) {
@@ -208,11 +213,11 @@ public class ScoreManager : MonoBehaviour {
                 EnemyManager.enemy2Wave = 15F;
                 lvl6TimerReset = false;
             }
-        } else if(score >= 60000 && score < 120000) {
+        }
+        if (score >= 60000) {
             currentLevel = 7;
             lvlBonus = 4;
-            // From level 7 on, universalTime is assigned on every frame of the band, outside the
-            // one-shot block.
+            // From level 7 on, universalTime is assigned on every frame, outside the one-shot block.
             UIManager.universalTime = 1.1F;
             if (lvl7TimerReset) {
                 EnemyManager.enemy1Wave = 8F;
@@ -220,7 +225,8 @@ public class ScoreManager : MonoBehaviour {
                 EnemyManager.enemy2Wave = 14F;
                 lvl7TimerReset = false;
             }
-        } else if (score >= 120000 && score < 240000) {
+        }
+        if (score >= 120000) {
             currentLevel = 8;
             lvlBonus = 5;
             UIManager.universalTime = 1.2F;
@@ -230,7 +236,8 @@ public class ScoreManager : MonoBehaviour {
                 EnemyManager.enemy2Wave = 13F;
                 lvl8TimerReset = false;
             }
-        } else if (score >= 240000 && score < 480000) {
+        }
+        if (score >= 240000) {
             currentLevel = 9;
             lvlBonus = 6;
             UIManager.universalTime = 1.4F;
@@ -240,7 +247,8 @@ public class ScoreManager : MonoBehaviour {
                 EnemyManager.enemy2Wave = 12F;
                 lvl9TimerReset = false;
             }
-        } else if (score >= 480000) {
+        }
+        if (score >= 480000) {
             currentLevel = 10;
             lvlBonus = 7;
             UIManager.universalTime = 1.6F;

@@ -204,6 +204,7 @@ public class JobTests
     {
         Play.Start();
         Play.Level(5000);
+        Assert.True(PlayerController.teleportCoolDown == 0 && SummonFirePitController.coolDownTimer <= 0);
         Play.Spawn("Enemy1", -5, 5);
         Play.Spawn("Enemy1", 3, 5);
         Play.Do("wait 1", "Storm", "wait 2");
