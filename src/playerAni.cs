@@ -62,9 +62,9 @@ public class playerAni : MonoBehaviour {
 			state = state - 1;
 			anim.SetInteger ("playerAniState", state);
 		}
-		//Player is not moving and doesn't have a direction for curState
+		//Player is not moving: idle, facing the last direction (10 when there is none)
 		else {
-			state = 10;
+			state = state - state % 10;
 			anim.SetInteger ("playerAniState", state);
 		}
 	}

@@ -45,6 +45,8 @@ public class JobTests
         Assert.Equal(21, playerAni.anim.GetInteger("playerAniState"));
         Play.Do("wait 1");
         Assert.Equal(20, playerAni.anim.GetInteger("playerAniState"));
+        Play.Do("wait 5");
+        Assert.Equal(20, playerAni.anim.GetInteger("playerAniState"));
         Play.Do("RightArrow 200");
         Assert.Equal(8, Play.At("Player").x, 3);
     }
