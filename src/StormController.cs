@@ -89,9 +89,9 @@ public class StormController : MonoBehaviour {
 
         foreach (SpriteRenderer s in spriteList) { //set spikes to show status.
             if (stormActive) {
-                s.material.color = new Color(255f, 238f, 0f, 255f);
+                s.material.color = new Color(1f, 238f / 255f, 0f, 1f);
             } else {
-                s.material.color = new Color(255f, 238f, 0f, 0f);
+                s.material.color = new Color(1f, 238f / 255f, 0f, 0f);
             }
         }
 
