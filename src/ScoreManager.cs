@@ -120,12 +120,12 @@ public class ScoreManager : MonoBehaviour {
         GUI.Label(new Rect(1285, 255, Screen.width, Screen.height), string.Format("Level: " + currentLevel), guiStyle); //create the label
 
 
-        // OnGUI can run more than once per frame, so this timer and the label height advance per
-        // call. For 1.2 s after a bank, the amount drifts up from y 125 one pixel per call; after
-        // that the position resets.
-        cacheFloatTimer += Time.deltaTime;
+        // OnGUI can run more than once per frame, so this timer and the label height advance on
+        // the repaint alone. For 1.2 s after a bank, the amount drifts up from y 125 one pixel per
+        // frame; after that the position resets.
+        if (Event.current.type == EventType.Repaint) cacheFloatTimer += Time.deltaTime;
         if(cacheFloatTimer <= 1.2) {
-            cacheYPos--;
+            if (Event.current.type == EventType.Repaint) cacheYPos--;
             GUI.Label(new Rect(1285,cacheYPos,Screen.width,Screen.height),partialScore.ToString(), guiStyle); //create the label
         } else {
             cacheYPos = 125f;

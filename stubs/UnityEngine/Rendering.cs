@@ -49,6 +49,15 @@ namespace UnityEngine
         public static void DrawTexture(Rect position, Texture image) => drawn.Add((position, null, image));
     }
 
+    /// The event that OnGUI runs for: here OnGUI runs once a frame, for the repaint.
+    public class Event
+    {
+        public static Event current = new Event();
+        public EventType type = EventType.Repaint;
+    }
+
+    public enum EventType { Repaint }
+
     public class AudioClip : Object
     {
         public float length;
