@@ -123,9 +123,10 @@ public class ScoreManager : MonoBehaviour {
         // OnGUI can run more than once per frame, so this timer and the label height advance on
         // the repaint alone. For 1.2 s after a bank, the amount drifts up from y 125 one pixel per
         // frame; after that the position resets.
-        if (Event.current.type == EventType.Repaint) cacheFloatTimer += Time.deltaTime;
+        bool repaint = Event.current.type == EventType.Repaint;
+        if (repaint) cacheFloatTimer += Time.deltaTime;
         if(cacheFloatTimer <= 1.2) {
-            if (Event.current.type == EventType.Repaint) cacheYPos--;
+            if (repaint) cacheYPos--;
             GUI.Label(new Rect(1285,cacheYPos,Screen.width,Screen.height),partialScore.ToString(), guiStyle); //create the label
         } else {
             cacheYPos = 125f;
