@@ -125,7 +125,6 @@ namespace UnityEngine
     public static class Input
     {
         public static HashSet<string> held = new HashSet<string>(), down = new HashSet<string>();
-        public static Dictionary<string, float> axes = new Dictionary<string, float>();
         static HashSet<string> last = new HashSet<string>(), up = new HashSet<string>();
 
         internal static void NextFrame()
@@ -138,6 +137,7 @@ namespace UnityEngine
         public static bool GetKey(string name) => held.Contains(name);
         public static bool GetKeyUp(KeyCode key) => up.Contains(key.ToString());
         public static bool GetButtonDown(string name) => down.Contains(name);
-        public static float GetAxis(string name) => axes.TryGetValue(name, out var v) ? v : 0;
+        /// No D-pad here, so every axis rests at 0.
+        public static float GetAxis(string name) => 0;
     }
 }
