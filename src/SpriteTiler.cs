@@ -17,7 +17,7 @@ public class SpriteTiler : MonoBehaviour {
 		// between tiles. Example: a bounds height of 4 at scale 4 gives a step of 1.
 		Vector2 scale = new Vector2(sprite.bounds.size.x / transform.localScale.x, sprite.bounds.size.y / transform.localScale.y);
 		GameObject tile = new GameObject();
-		SpriteRenderer tileSprite = tile.AddComponent<SpriteRenderer>() as SpriteRenderer;
+		SpriteRenderer tileSprite = tile.AddComponent<SpriteRenderer>();
 		tile.transform.position=this.transform.position;
         tileSprite.sortingOrder = -2;
 		tileSprite.sprite = sprite.sprite;
@@ -27,7 +27,7 @@ public class SpriteTiler : MonoBehaviour {
 		// clones 1, 2 and 3 steps below it.
 		int ylength = Mathf.RoundToInt(sprite.bounds.size.y);
 		for(int Y = 1; Y < ylength; Y++) { // first tile doesn't get cloned -> Y = 1
-			tileClone = (GameObject)Instantiate(tile);
+			tileClone = Instantiate(tile);
 			tileClone.transform.position = transform.position - new Vector3(0f,scale.y,0f)*Y;
 			tileClone.transform.parent = transform; // (cleanup/better editor hierarchy)
 		}
