@@ -70,10 +70,10 @@ public class StormController : MonoBehaviour {
 	/// </summary>
 	public void DoStormChildList () {
         //this does the initial parent griping of pieces.
-		List<BoxCollider2D> spikesList = new List<BoxCollider2D>();
-		GetComponentsInChildren<BoxCollider2D>(true, spikesList);
+		List<BoxCollider2D> colliderList = new List<BoxCollider2D>();
+		GetComponentsInChildren<BoxCollider2D>(true, colliderList);
 
-        foreach (BoxCollider2D s in spikesList) { //set spikes to show status.
+        foreach (BoxCollider2D s in colliderList) { //set storm tiles to show status.
             if (stormActive) {
                 s.enabled = true;
             }
@@ -87,7 +87,7 @@ public class StormController : MonoBehaviour {
         List<SpriteRenderer> spriteList = new List<SpriteRenderer>();
         GetComponentsInChildren<SpriteRenderer>(true, spriteList);
 
-        foreach (SpriteRenderer s in spriteList) { //set spikes to show status.
+        foreach (SpriteRenderer s in spriteList) { //set storm tiles to show status.
             if (stormActive) {
                 s.material.color = new Color(1f, 238f / 255f, 0f, 1f);
             } else {
