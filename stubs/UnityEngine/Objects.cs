@@ -54,7 +54,7 @@ namespace UnityEngine
             foreach (var child in g.transform.children)
             {
                 var t = CopyTree(child.gameObject, map).transform;
-                t.p = n.transform;
+                t.parentTransform = n.transform;
                 n.transform.children.Add(t);
             }
             return n;
@@ -176,25 +176,25 @@ namespace UnityEngine
         public Vector3 localPosition;
         public Vector3 localScale = new Vector3(1, 1, 1);
         internal float angle;
-        internal Transform p;
+        internal Transform parentTransform;
         internal readonly List<Transform> children = new List<Transform>();
 
         public Vector3 position
         {
-            get => p == null ? localPosition : p.position + localPosition;
-            set => localPosition = p == null ? value : value - p.position;
+            get => parentTransform == null ? localPosition : parentTransform.position + localPosition;
+            set => localPosition = parentTransform == null ? value : value - parentTransform.position;
         }
 
         /// Setting it keeps the world position.
         public Transform parent
         {
-            get => p;
+            get => parentTransform;
             set
             {
                 var world = position;
-                p?.children.Remove(this);
-                p = value;
-                p?.children.Add(this);
+                parentTransform?.children.Remove(this);
+                parentTransform = value;
+                parentTransform?.children.Add(this);
                 position = world;
             }
         }
